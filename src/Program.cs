@@ -1,0 +1,76 @@
+using System;
+using System.Windows.Forms;
+using System.Reflection;
+using App.Strings;
+
+namespace App.Keywords
+{
+    internal static class Program
+    {
+        [STAThread]
+        static void Main(string[] param)
+        {
+            // With any command-line argument, the single-instance mutex, splash and visual styles
+            // are all skipped.
+            if (param.Length > 0)
+            {
+                if (AppCleanup.Validate())
+                {
+                    Form form1 = null;
+                    form1 = new MainForm();
+                    form1.Show();
+                    // Run() with no form keeps the message loop alive until Application.Exit or
+                    // ExitThread is called. Closing MainForm alone does not end the process.
+                    System.Windows.Forms.Application.Run();
+                }
+            }
+            else
+            {
+                bool flag;
+                string appname = Assembly.GetExecutingAssembly().GetName().Name;
+                // The mutex name is the assembly name. flag is false when another process already
+                // owns it.
+                System.Threading.Mutex mutex = new System.Threading.Mutex(true, appname, out flag);
+                if (!flag)
+                {
+                    mutex.Close();
+                    System.Windows.Forms.MessageBox.Show(StringTable.AlreadyRunningMessage());
+                }
+                else
+                {
+                    System.Windows.Forms.Application.EnableVisualStyles();
+                    System.Windows.Forms.Application.SetCompatibleTextRenderingDefault(false);
+
+                    try
+                    {
+                        SplashForm form = new SplashForm();
+                        form.Show();
+                        form.Update();
+
+                        if (AppCleanup.Validate())
+                        {
+                            Form form1 = null;
+                            // Keeps the splash on screen for two seconds before the main form
+                            // replaces it.
+                            System.Threading.Thread.Sleep(2000);
+                            form.Close();
+                            form1 = new MainForm();
+                            form1.Show();
+                            System.Windows.Forms.Application.Run();
+                        }
+                        else
+                        {
+                            MessageBox.Show(StringTable.StartupFailedMessage(), StringTable.StartupFailedTitle(), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        // Any exception from the splash, Validate or MainForm construction is
+                        // shown in full here instead of ending the process unhandled.
+                        MessageBox.Show(ex.ToString(), StringTable.StartupErrorTitle(), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    }
+                }
+            }
+        }
+    }
+}
