@@ -9,8 +9,8 @@ namespace App.Keywords
         public enum ScanMode
         {
             Unspecified, 
-            Primary, 
-            Secondary
+            PerSource,
+            Combined
         }
 
         #endregion Enums
