@@ -658,6 +658,8 @@ namespace App.Keywords {
             int count = registryValues.Count;
             registryLoaded = true;
             StartSearchWorkers(ref processedCount, registryValues, count);
+            // The crawl of Words that follows starts at its first, best-ranked entry.
+            processedCount = 0;
             // remaining is the same list object as Words, so removing from it empties Words. The
             // reordered result replaces it afterwards.
             List<string> remaining = Words;

@@ -47,11 +47,23 @@ namespace App.Keywords.Tests
             return form;
         }
 
-        /// <summary>Starts a scan with the toolbar and pumps messages until it has ended.</summary>
+        /// <summary>
+        /// Starts a scan with the toolbar and pumps messages until it has ended; a message box
+        /// on the way fails the test.
+        /// </summary>
         internal static void Scan(MainForm form)
         {
-            form.ActionButton.PerformClick();
-            PumpUntil(() => !AppState.IsRunning && form.ActionButton.Enabled);
+            using (Answerer answers = Answerer.Click(StringTable.OkText()))
+            {
+                form.ActionButton.PerformClick();
+                WaitForScanEnd(form);
+                Assert.Empty(answers.Titles);
+            }
+        }
+
+        internal static void WaitForScanEnd(MainForm form)
+        {
+            PumpUntil(() => Get<System.Threading.Thread>(form, "workerThread") != null && !Get<System.Threading.Thread>(form, "workerThread").IsAlive);
         }
 
         internal static Control Find(Control root, string text)
