@@ -22,7 +22,7 @@ namespace App.Keywords.Tests
             return form;
         }
 
-        private static MainForm AddressForm(bool listedPagesOnly, params string[] addresses)
+        internal static MainForm AddressForm(bool listedPagesOnly, params string[] addresses)
         {
             MainForm form = Ui.OpenMainForm();
             TabControl tabs = Ui.Get<TabControl>(form, "OptionTabs");
