@@ -145,7 +145,7 @@ namespace App.Keywords.Tests
         /// <summary>Types the file name into a file dialog and confirms it.</summary>
         internal static bool ChooseFile(Form form, string path)
         {
-            ComboBox name = Ui.Find(form, "File name:") == null ? null : AllControls(form).OfType<ComboBox>().LastOrDefault(box => box.Text == "");
+            ComboBox name = Ui.Find(form, "File name:") == null ? null : AllControls(form).OfType<ComboBox>().FirstOrDefault(box => box.DropDownStyle == ComboBoxStyle.DropDown);
             if (name == null)
             {
                 return false;
