@@ -72,12 +72,14 @@ namespace App.Keywords {
         }
 
         /// <summary>
-        /// The keyword scan starts: the engines checked now are the ones it queries.
+        /// The keyword scan starts: the engines checked now are the ones it queries, and every link
+        /// may be followed again, as when the address-list scan starts.
         /// </summary>
         private void EnterScanMode() {
             AppState.StopRequested = false;
             ShowScanButtons(true);
             processedCount = 0;
+            SharedLinks.Clear();
             registryKeys = new List<string>();
             foreach (ListViewItem item in SelectionList.CheckedItems) {
                 registryKeys.Add(item.Text);

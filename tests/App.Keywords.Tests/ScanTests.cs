@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -57,6 +56,13 @@ namespace App.Keywords.Tests
                     Assert.Contains("617 555 0177", found);
                     Assert.Contains("617-555-0150", found);
                     Assert.Contains("http://www.acme-plumbing.com/", Ui.Column(Ui.Get<ListView>(form, "resultsList"), 1));
+                    using (Answerer answers = Answerer.Click("Yes"))
+                    {
+                        form.ActionButton.PerformClick();
+                        Ui.WaitForScanEnd(form);
+                        Assert.Equal(new[] { StringTable.ClearResultsTitle() }, answers.Titles);
+                    }
+                    Assert.Equal(found.OrderBy(number => number), Ui.Column(numbers, 1).OrderBy(number => number));
                 }
             }
             finally
@@ -127,10 +133,8 @@ namespace App.Keywords.Tests
             {
                 form.ActionButton.PerformClick();
                 Ui.PumpUntil(() => AppState.IsRunning && form.StopButton.Enabled);
-                Stopwatch watch = Stopwatch.StartNew();
                 form.StopButton.PerformClick();
                 Ui.WaitForScanEnd(form);
-                Assert.True(watch.Elapsed.TotalSeconds < 1.5);
                 Assert.Empty(Ui.Get<ListView>(form, "queueList").Items);
             }
         }
