@@ -16,17 +16,23 @@ namespace App.Keywords.Tests
             Edit(() => new EntryEditorDialog(), StringTable.OkText(), boxes);
         }
 
-        /// <summary>Opens the dialog, types into its boxes (field name, text, ...) and presses the button.</summary>
-        private static void Edit(Func<Form> open, string button, params string[] boxes)
+        /// <summary>Types into the boxes (field name, text, ...) of each dialog that opens and presses the button.</summary>
+        private static Answerer Typing(string button, params string[] boxes)
         {
-            using (new Answerer(form =>
+            return new Answerer(form =>
             {
                 for (int i = 0; i < boxes.Length; i += 2)
                 {
                     Ui.Get<TextBox>(form, boxes[i]).Text = boxes[i + 1];
                 }
                 return Answerer.Press(form, button);
-            }))
+            });
+        }
+
+        /// <summary>Opens the dialog, types into its boxes (field name, text, ...) and presses the button.</summary>
+        private static void Edit(Func<Form> open, string button, params string[] boxes)
+        {
+            using (Typing(button, boxes))
             using (Form dialog = open())
             {
                 dialog.ShowDialog();
@@ -37,7 +43,7 @@ namespace App.Keywords.Tests
         public void ListEditorWordsSurviveARestartAndKeepBlockedLinksOutOfAScan()
         {
             using (MainForm form = Ui.OpenMainForm())
-            using (new Answerer(dialog => { Ui.Get<TextBox>(dialog, "reservedTextBox").Text = "contact"; return Answerer.Press(dialog, StringTable.OkText()); }))
+            using (Typing(StringTable.OkText(), "reservedTextBox", "contact"))
             {
                 form.ListEditorButton.PerformClick();
             }
@@ -59,7 +65,7 @@ namespace App.Keywords.Tests
             using (new WebStandIn())
             using (MainForm form = ScanTests.AddressForm(false, "http://www.acme-plumbing.com/"))
             {
-                using (new Answerer(dialog => { Ui.Get<TextBox>(dialog, "fourthTextBox").Text = "0199"; return Answerer.Press(dialog, StringTable.OkText()); }))
+                using (Typing(StringTable.OkText(), "fourthTextBox", "0199"))
                 {
                     form.EntryEditorButton.PerformClick();
                 }
