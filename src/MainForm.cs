@@ -359,9 +359,10 @@ namespace App.Keywords {
                 return;
             }
             // A close attempt made while the workers are still stopping shows a notice. It does
-            // not cancel the close.
+            // not cancel the close, and the program ends once the scan thread has ended too.
             if (AppState.IsRunning && AppState.ExitRequested) {
                 MessageBox.Show(StringTable.StoppingMessage(), StringTable.StoppingTitle(), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                Application.ExitThread();
                 return;
             }
             // The scan has finished after exit was requested, so the program quits without a
@@ -790,10 +791,18 @@ namespace App.Keywords {
         private void FinishScan() {
             contactAddress = null;
             AppState.IsRunning = false;
-            ProgressPanel.Invoke(new MethodInvoker(ShowEditMode));
+            // Invoke throws once the window has closed, as in RunUrlScan, so each UI call is
+            // guarded on its own and the Abort below still ends this thread.
+            try {
+                ProgressPanel.Invoke(new MethodInvoker(ShowEditMode));
+            } catch {
+            }
             ScanTimer.Enabled = false;
             ScanTimer.Stop();
-            this.Invoke(new MethodInvoker(CloseOnShutdown));
+            try {
+                this.Invoke(new MethodInvoker(CloseOnShutdown));
+            } catch {
+            }
             // This runs on workerThread itself, so Abort raises a ThreadAbortException in the
             // current thread and ends it here. It must stay the last statement, because nothing
             // placed after it would run.

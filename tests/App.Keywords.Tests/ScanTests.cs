@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using App.Strings;
 using Xunit;
@@ -136,6 +137,34 @@ namespace App.Keywords.Tests
                 form.StopButton.PerformClick();
                 Ui.WaitForScanEnd(form);
                 Assert.Empty(Ui.Get<ListView>(form, "queueList").Items);
+            }
+        }
+
+        /// <summary>
+        /// The window is closed with Yes during a scan and closed again while the scan stops; the
+        /// test holds the crawl's lock, so the scan thread is still stopping when the window is gone.
+        /// </summary>
+        [Fact]
+        public void ClosingTheWindowWhileTheScanStopsEndsTheScanThread()
+        {
+            using (new WebStandIn())
+            using (MainForm form = AddressForm(false, "http://www.acme-plumbing.com/"))
+            using (Answerer answers = new Answerer(dialog => Answerer.Press(dialog, "Yes") || Answerer.Press(dialog, StringTable.OkText())))
+            {
+                object crawlLock = Ui.Get<object>(form, "syncLock");
+                lock (crawlLock)
+                {
+                    form.ActionButton.PerformClick();
+                    Ui.PumpUntil(() => Ui.Get<int>(form, "workerCount") == 1);
+                    form.Close();
+                    form.Close();
+                    Assert.True(form.IsDisposed);
+                }
+                Ui.WaitForScanEnd(form);
+                // FinishScan ends the thread with Abort; an error on the way would end it plainly.
+                ThreadState ended = Ui.Get<Thread>(form, "workerThread").ThreadState;
+                Assert.True((ended & (ThreadState.AbortRequested | ThreadState.Aborted)) != 0, ended.ToString());
+                Assert.Equal(new[] { StringTable.ExitTitle(), StringTable.StoppingTitle() }, answers.Titles);
             }
         }
 
