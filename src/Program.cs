@@ -69,6 +69,9 @@ namespace App.Keywords
                         // shown in full here instead of ending the process unhandled.
                         MessageBox.Show(ex.ToString(), StringTable.StartupErrorTitle(), MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
+                    // The mutex stays reachable until the program ends, so a collection cannot
+                    // free it and let a second copy start.
+                    GC.KeepAlive(mutex);
                 }
             }
         }
