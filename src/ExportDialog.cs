@@ -115,12 +115,13 @@ namespace App.Keywords
 
                 if (filename != null && filename != StringTable.EmptyText())
                 {
+                    // Only the trailing extension is removed, and then the suffix and extension
+                    // are appended. For example, "dir\res.ext" becomes "dir\res" + suffix + ".ext".
+                    string basename = filename.EndsWith(deffileext, StringComparison.Ordinal) ? filename.Remove(filename.Length - deffileext.Length) : filename;
+
                     if (pageResults.Items.Count > 0)
                     {
-                        // Replace removes every occurrence of the extension, not just the trailing
-                        // one, and then the suffix and extension are appended. For example,
-                        // "dir\res.ext" becomes "dir\res" + suffix + ".ext".
-                        string pageresultfilename = filename.Replace(deffileext, StringTable.EmptyText()) + StringTable.PageResultSuffix() + deffileext;
+                        string pageresultfilename = basename + StringTable.PageResultSuffix() + deffileext;
 
                         SaveResults(pageresultfilename, pageResults);
                     }
@@ -128,7 +129,7 @@ namespace App.Keywords
                     // An empty list produces no file, so a save may create one file, two or none.
                     if (depthLowResults.Items.Count > 0)
                     {
-                        string depthlowresultfilename = filename.Replace(deffileext, StringTable.EmptyText()) + StringTable.DepthLowResultSuffix() + deffileext;
+                        string depthlowresultfilename = basename + StringTable.DepthLowResultSuffix() + deffileext;
 
                         SaveResults(depthlowresultfilename, depthLowResults);
                     }
