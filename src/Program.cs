@@ -16,9 +16,8 @@ namespace App.Keywords
             {
                 if (AppCleanup.Validate())
                 {
-                    Form form1 = null;
-                    form1 = new MainForm();
-                    form1.Show();
+                    Form mainForm = new MainForm();
+                    mainForm.Show();
                     // Run() with no form keeps the message loop alive until Application.Exit or
                     // ExitThread is called. Closing MainForm alone does not end the process.
                     System.Windows.Forms.Application.Run();
@@ -26,12 +25,12 @@ namespace App.Keywords
             }
             else
             {
-                bool flag;
+                bool createdNew;
                 string appname = Assembly.GetExecutingAssembly().GetName().Name;
-                // The mutex name is the assembly name. flag is false when another process already
-                // owns it.
-                System.Threading.Mutex mutex = new System.Threading.Mutex(true, appname, out flag);
-                if (!flag)
+                // The mutex name is the assembly name. createdNew is false when another process
+                // already owns it.
+                System.Threading.Mutex mutex = new System.Threading.Mutex(true, appname, out createdNew);
+                if (!createdNew)
                 {
                     mutex.Close();
                     System.Windows.Forms.MessageBox.Show(StringTable.AlreadyRunningMessage());
@@ -43,19 +42,18 @@ namespace App.Keywords
 
                     try
                     {
-                        SplashForm form = new SplashForm();
-                        form.Show();
-                        form.Update();
+                        SplashForm splash = new SplashForm();
+                        splash.Show();
+                        splash.Update();
 
                         if (AppCleanup.Validate())
                         {
-                            Form form1 = null;
                             // Keeps the splash on screen for two seconds before the main form
                             // replaces it.
                             System.Threading.Thread.Sleep(2000);
-                            form.Close();
-                            form1 = new MainForm();
-                            form1.Show();
+                            splash.Close();
+                            Form mainForm = new MainForm();
+                            mainForm.Show();
                             System.Windows.Forms.Application.Run();
                         }
                         else
