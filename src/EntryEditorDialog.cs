@@ -158,71 +158,71 @@ namespace App.Keywords
 			list.Clear();
 			SecondText = secondTextBox.Text.Replace(StringTable.all(), StringTable.aim());
 			list.AddRange(SecondText.Split(separator, StringSplitOptions.RemoveEmptyEntries));
-			foreach (string item2 in list)
+			foreach (string item in list)
 			{
-				if (!SecondEntries.Contains(item2))
+				if (!SecondEntries.Contains(item))
 				{
-					SecondEntries.Add(item2);
+					SecondEntries.Add(item);
 				}
 			}
 			list.Clear();
 			ThirdText = thirdTextBox.Text.Replace(StringTable.all(), StringTable.aim());
 			list.AddRange(ThirdText.Split(separator, StringSplitOptions.RemoveEmptyEntries));
-			foreach (string item3 in list)
+			foreach (string item in list)
 			{
-				if (!ThirdEntries.Contains(item3))
+				if (!ThirdEntries.Contains(item))
 				{
-					ThirdEntries.Add(item3);
+					ThirdEntries.Add(item);
 				}
 			}
 			list.Clear();
 			FourthText = fourthTextBox.Text.Replace(StringTable.all(), StringTable.aim());
 			list.AddRange(FourthText.Split(separator, StringSplitOptions.RemoveEmptyEntries));
-			foreach (string item4 in list)
+			foreach (string item in list)
 			{
-				if (!FourthEntries.Contains(item4))
+				if (!FourthEntries.Contains(item))
 				{
-					FourthEntries.Add(item4);
+					FourthEntries.Add(item);
 				}
 			}
 			list.Clear();
 			FifthText = fifthTextBox.Text.Replace(StringTable.all(), StringTable.aim());
 			list.AddRange(FifthText.Split(separator, StringSplitOptions.RemoveEmptyEntries));
-			foreach (string item5 in list)
+			foreach (string item in list)
 			{
-				if (!FifthEntries.Contains(item5))
+				if (!FifthEntries.Contains(item))
 				{
-					FifthEntries.Add(item5);
+					FifthEntries.Add(item);
 				}
 			}
 			list.Clear();
 			SixthText = sixthTextBox.Text.Replace(StringTable.all(), StringTable.aim());
 			list.AddRange(SixthText.Split(separator, StringSplitOptions.RemoveEmptyEntries));
-			foreach (string item6 in list)
+			foreach (string item in list)
 			{
-				if (!SixthEntries.Contains(item6))
+				if (!SixthEntries.Contains(item))
 				{
-					SixthEntries.Add(item6);
+					SixthEntries.Add(item);
 				}
 			}
 			list.Clear();
 			SeventhText = seventhTextBox.Text.Replace(StringTable.all(), StringTable.aim());
 			list.AddRange(SeventhText.Split(separator, StringSplitOptions.RemoveEmptyEntries));
-			foreach (string item7 in list)
+			foreach (string item in list)
 			{
-				if (!SeventhEntries.Contains(item7))
+				if (!SeventhEntries.Contains(item))
 				{
-					SeventhEntries.Add(item7);
+					SeventhEntries.Add(item);
 				}
 			}
 			list.Clear();
 			EighthText = eighthTextBox.Text.Replace(StringTable.all(), StringTable.aim());
 			list.AddRange(EighthText.Split(separator, StringSplitOptions.RemoveEmptyEntries));
-			foreach (string item8 in list)
+			foreach (string item in list)
 			{
-				if (!EighthEntries.Contains(item8))
+				if (!EighthEntries.Contains(item))
 				{
-					EighthEntries.Add(item8);
+					EighthEntries.Add(item);
 				}
 			}
 			// If no button is checked, SelectedMode keeps its previous value.
