@@ -33,7 +33,7 @@ namespace App.Keywords
 
 		private void OkButton_Click(object sender, EventArgs e)
 		{
-			string[] array = new string[5]
+			string[] separators = new string[5]
 			{
 				StringTable.anc(),
 				StringTable.ane(),
@@ -41,42 +41,39 @@ namespace App.Keywords
 				StringTable.ang(),
 				StringTable.all()
 			};
-			string text = StringTable.aim();
+			string entry = StringTable.aim();
 			// Both lists are emptied first, so confirming replaces them; an empty box leaves its
 			// list empty.
 			RegistrySettings.ReservedNames.Clear();
 			RegistrySettings.QueuedNames.Clear();
-			string[] array2 = queuedTextBox.Text.Split(array, StringSplitOptions.RemoveEmptyEntries);
-			foreach (string text2 in array2)
+			string[] pieces = queuedTextBox.Text.Split(separators, StringSplitOptions.RemoveEmptyEntries);
+			foreach (string piece in pieces)
 			{
 				// ToLower uses the current culture, and duplicates are checked after lowering, so
 				// "Ab" and "aB" become one entry.
-				text = text2.ToLower();
-				if (!RegistrySettings.QueuedNames.Contains(text))
+				entry = piece.ToLower();
+				if (!RegistrySettings.QueuedNames.Contains(entry))
 				{
-					RegistrySettings.QueuedNames.Add(text);
+					RegistrySettings.QueuedNames.Add(entry);
 				}
 			}
-			array2 = null;
-			array2 = reservedTextBox.Text.Split(array, StringSplitOptions.RemoveEmptyEntries);
-			foreach (string text3 in array2)
+			pieces = reservedTextBox.Text.Split(separators, StringSplitOptions.RemoveEmptyEntries);
+			foreach (string piece in pieces)
 			{
-				text = text3.ToLower();
-				if (!RegistrySettings.ReservedNames.Contains(text))
+				entry = piece.ToLower();
+				if (!RegistrySettings.ReservedNames.Contains(entry))
 				{
-					RegistrySettings.ReservedNames.Add(text);
+					RegistrySettings.ReservedNames.Add(entry);
 				}
 			}
-			array2 = null;
-			array = null;
 			// Set true only here; cancel sets it false.
-			AppState.aap = true;
+			AppState.ListsConfirmed = true;
 			Close();
 		}
 
 		private void CancelButton_Click(object sender, EventArgs e)
 		{
-			AppState.aap = false;
+			AppState.ListsConfirmed = false;
 			Close();
 		}
 
@@ -88,13 +85,11 @@ namespace App.Keywords
 		{
 			foreach (string item in RegistrySettings.QueuedNames)
 			{
-				TextBox queuedBox = queuedTextBox;
-				queuedBox.Text = queuedBox.Text + item + StringTable.anf();
+				queuedTextBox.Text += item + StringTable.anf();
 			}
-			foreach (string item2 in RegistrySettings.ReservedNames)
+			foreach (string item in RegistrySettings.ReservedNames)
 			{
-				TextBox reservedBox = reservedTextBox;
-				reservedBox.Text = reservedBox.Text + item2 + StringTable.anf();
+				reservedTextBox.Text += item + StringTable.anf();
 			}
 		}
 

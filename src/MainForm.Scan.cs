@@ -37,7 +37,7 @@ namespace App.Keywords {
             using (ListEditorDialog dialog = new ListEditorDialog()) {
                 dialog.ShowDialog(this);
             }
-            if (AppState.aap) {
+            if (AppState.ListsConfirmed) {
                 RegistrySettings.SaveLists();
             }
         }

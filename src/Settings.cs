@@ -15,7 +15,7 @@ namespace App.Keywords
         internal static bool IsActivated;
         internal static bool IsRestricted;
         /// <summary>Set when the list editor was confirmed.</summary>
-        internal static bool aap;
+        internal static bool ListsConfirmed;
     }
 
     /// <summary>

@@ -80,11 +80,11 @@ namespace App.Keywords.Tests
         public void ListEditorSplitsOnEverySeparatorLowersAndDropsDuplicates()
         {
             Edit(() => new ListEditorDialog(), StringTable.OkText(), "queuedTextBox", "Ab,aB;cd\r\nef\ngh ij", "reservedTextBox", "x,,X");
-            Assert.True(AppState.aap);
+            Assert.True(AppState.ListsConfirmed);
             Assert.Equal(new[] { "ab", "cd", "ef", "gh", "ij" }, RegistrySettings.QueuedNames);
             Assert.Equal(new[] { "x" }, RegistrySettings.ReservedNames);
             Edit(() => new ListEditorDialog(), StringTable.CancelText(), "queuedTextBox", "other");
-            Assert.False(AppState.aap);
+            Assert.False(AppState.ListsConfirmed);
             Assert.Equal(5, RegistrySettings.QueuedNames.Count);
         }
 
