@@ -8,7 +8,7 @@ namespace App.Keywords {
     using System.Windows.Forms;
 
     /// <summary>
-    /// The crawl: worker threads fetch pages, keep their links in Words and their numbers in
+    /// The crawl: worker threads fetch pages, keep their links in Links and their numbers in
     /// WordView and resultsList.
     /// </summary>
     public partial class MainForm {
@@ -45,9 +45,9 @@ namespace App.Keywords {
         }
 
         /// <summary>
-        /// Keeps each link of the page that the scan may follow, once, in SharedLinks and words.
+        /// Keeps each link of the page that the scan may follow, once, in SharedLinks and links.
         /// </summary>
-        private void CollectLinks(ref List<string> words, string address, string page) {
+        private void CollectLinks(ref List<string> links, string address, string page) {
             Uri pageUri;
             if (!Uri.TryCreate(address, UriKind.Absolute, out pageUri)) {
                 return;
@@ -60,7 +60,7 @@ namespace App.Keywords {
                 lock (syncLock) {
                     if (!SharedLinks.Contains(link.AbsoluteUri)) {
                         SharedLinks.Add(link.AbsoluteUri);
-                        words.Add(link.AbsoluteUri);
+                        links.Add(link.AbsoluteUri);
                     }
                 }
             }
@@ -222,8 +222,8 @@ namespace App.Keywords {
                     } catch {
                         Status = StringTable.PageFailedStatus();
                     }
-                    List<string> words = Owner.Words;
-                    Owner.CollectLinks(ref words, Address, page);
+                    List<string> links = Owner.Links;
+                    Owner.CollectLinks(ref links, Address, page);
                     Found = Owner.AddMatchedUrls(Address, page);
                     Owner.Invoke(new MethodInvoker(ShowRow));
                 } catch {
@@ -237,7 +237,7 @@ namespace App.Keywords {
                 row.SubItems.Add(Status);
                 row.SubItems.Add(Found.ToString());
                 Owner.StatusLabel.Text = Owner.queueList.Items.Count.ToString();
-                Owner.filteredLabel.Text = Owner.Words.Count.ToString();
+                Owner.filteredLabel.Text = Owner.Links.Count.ToString();
                 Owner.currentLinkLabel.Text = Address;
             }
         }

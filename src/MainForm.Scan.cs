@@ -130,9 +130,9 @@ namespace App.Keywords {
             }
         }
 
-        private void CollectSourceWords() {
+        private void CollectSourceLinks() {
             foreach (ListViewItem item in SourceList.Items) {
-                Words.Add(item.Text);
+                Links.Add(item.Text);
             }
         }
 
@@ -171,7 +171,7 @@ namespace App.Keywords {
             public int Count;
             public string Text;
 
-            internal void CountItems2() {
+            internal void CountSourceItems() {
                 Count = Owner.Host.SourceList.Items.Count;
             }
         }

@@ -192,7 +192,7 @@ namespace App.Keywords {
         private ToolStripMenuItem closeMenuItem;
         private const string urlPattern = "(https?://|www\\.)([\\w-]+\\.)+[\\w-]+([\\w\\-\\.\\/\\?\\%\\&\\=\\+\\;\\#\\,\\!\\?]*)";
         private System.Threading.Thread workerThread;
-        private List<string> Words = new List<string>();
+        private List<string> Links = new List<string>();
         private List<string> foundUrls = new List<string>();
         private List<string> blockedUrls = new List<string>();
         private List<string> foundLinks;
@@ -383,7 +383,7 @@ namespace App.Keywords {
         /// both must be set before RunWorkerAsync.
         /// </summary>
         private void RunFilterWork(object sender, DoWorkEventArgs e) {
-            CollectLinks(ref Words, contactAddress, pendingFilter);
+            CollectLinks(ref Links, contactAddress, pendingFilter);
         }
 
         private void RunScanWork(object sender, DoWorkEventArgs e) {
@@ -487,7 +487,7 @@ namespace App.Keywords {
                 answer = MessageBox.Show(StringTable.ClearResultsPrompt(), StringTable.ClearResultsTitle(), MessageBoxButtons.YesNo, MessageBoxIcon.Question);
             }
             // Earlier results are cleared only on an explicit Yes. With no earlier results the
-            // answer stays None and nothing is cleared, while Words is always cleared.
+            // answer stays None and nothing is cleared, while Links is always cleared.
             if (answer == DialogResult.Yes) {
                 resultsList.Items.Clear();
                 WordView.Items.Clear();
@@ -500,7 +500,7 @@ namespace App.Keywords {
                 matchLabel.Text = StringTable.ZeroText();
                 currentLinkLabel.Text = StringTable.EmptyText();
             }
-            Words.Clear();
+            Links.Clear();
             StatusLabel.Text = StringTable.ZeroText();
             filteredLabel.Text = StringTable.ZeroText();
             // The keyword tab takes its worker count from pageLimitUpDown and the address-list tab
@@ -566,45 +566,45 @@ namespace App.Keywords {
         private void RunUrlScan() {
             CurrentUrl = StringTable.EmptyText();
             AppState.IsRunning = true;
-            Words.Clear();
+            Links.Clear();
             ProgressPanel.Invoke(new MethodInvoker(EnterScanMode));
             contactAddress = StringTable.EmptyText();
             CollectRegistryLinks();
-            int count = Words.Count;
+            int count = Links.Count;
             bool stopped = AppState.StopRequested;
             // processedCount is never reset in this method, so each phase continues from the index
             // the previous phase reached instead of rescanning earlier words.
             while (!stopped && processedCount < count) {
-                StartSearchWorkers(ref processedCount, Words, count);
+                StartSearchWorkers(ref processedCount, Links, count);
                 stopped = AppState.StopRequested;
             }
             if (!stopped) {
                 // foundLinks is created in CollectRegistryLinks, so this Clear depends on that
                 // call having run first.
                 foundLinks.Clear();
-                // Words.Count is read again on each pass. Entries added by workers during one pass
+                // Links.Count is read again on each pass. Entries added by workers during one pass
                 // are therefore handled in the next pass, for at most
                 // RegistrySettings.DefaultLimit passes.
                 for (int depth = 0; depth < RegistrySettings.DefaultLimit && !stopped; depth++) {
-                    count = Words.Count;
+                    count = Links.Count;
                     while (processedCount < count) {
                         if (AppState.StopRequested) {
                             stopped = true;
                             break;
                         }
-                        StartSearchWorkers(ref processedCount, Words, count);
+                        StartSearchWorkers(ref processedCount, Links, count);
                     }
                 }
             }
             // This last drain handles entries added during the final depth pass, which no later
             // pass would pick up.
             if (!stopped) {
-                count = Words.Count;
+                count = Links.Count;
                 while (processedCount < count) {
                     if (AppState.StopRequested) {
                         break;
                     }
-                    StartSearchWorkers(ref processedCount, Words, count);
+                    StartSearchWorkers(ref processedCount, Links, count);
                 }
             }
             contactAddress = null;
@@ -659,19 +659,19 @@ namespace App.Keywords {
             int count = registryValues.Count;
             registryLoaded = true;
             StartSearchWorkers(ref processedCount, registryValues, count);
-            // The crawl of Words that follows starts at its first, best-ranked entry.
+            // The crawl of Links that follows starts at its first, best-ranked entry.
             processedCount = 0;
-            // remaining is the same list object as Words, so removing from it empties Words. The
+            // remaining is the same list object as Links, so removing from it empties Links. The
             // reordered result replaces it afterwards.
-            List<string> remaining = Words;
-            // An empty ItemName gives one empty term, which matches every word on the first pass
+            List<string> remaining = Links;
+            // An empty ItemName gives one empty term, which matches every link on the first pass
             // and so leaves the order unchanged.
             List<string> terms = new List<string>(reader.ItemName.Split(new char[] { '+' }));
             List<string> ordered = new List<string>();
             int trim = 0;
             // This loop always ends. Once trim reaches the length of the shortest term, that term
             // becomes empty, every string contains it, and all remaining entries move. For
-            // example, with terms "abc" and "xy", pass 0 moves words containing "abc" or "xy",
+            // example, with terms "abc" and "xy", pass 0 moves links containing "abc" or "xy",
             // pass 1 moves those containing "ab" or "x", and pass 2 moves everything left.
             while (remaining.Count > 0) {
                 List<string> trimmed = TrimSuffixes(terms, trim);
@@ -682,7 +682,7 @@ namespace App.Keywords {
                             if (remaining[i].Contains(term)) {
                                 ordered.Add(remaining[i]);
                                 // Stepping i back after RemoveAt keeps the next entry from being
-                                // skipped. The break stops one word from being added twice when it
+                                // skipped. The break stops one link from being added twice when it
                                 // matches several terms.
                                 remaining.RemoveAt(i);
                                 i--;
@@ -693,7 +693,7 @@ namespace App.Keywords {
                 } catch {
                 }
             }
-            Words = ordered;
+            Links = ordered;
         }
 
         /// <summary>
@@ -704,7 +704,7 @@ namespace App.Keywords {
             CountDisplay display = new CountDisplay();
             display.Host = this;
             AppState.IsRunning = true;
-            Words.Clear();
+            Links.Clear();
             SharedLinks.Clear();
             ProgressPanel.Invoke(new MethodInvoker(ShowResultsMode));
             int index = 0;
@@ -712,14 +712,14 @@ namespace App.Keywords {
             CurrentUrl = StringTable.EmptyText();
             display.Count = 0;
             // Combined mode treats all source entries as one word list. Otherwise each source
-            // entry is crawled on its own, with Words reset and CurrentUrl set to that entry's
+            // entry is crawled on its own, with Links reset and CurrentUrl set to that entry's
             // host.
             if (ActiveMode == ScanMode.Combined) {
-                SourceList.Invoke(new MethodInvoker(CollectSourceWords));
-                display.Count = Words.Count;
+                SourceList.Invoke(new MethodInvoker(CollectSourceLinks));
+                display.Count = Links.Count;
                 statusBar.Invoke(new MethodInvoker(display.ShowCount));
                 while (index < display.Count) {
-                    StartSearchWorkers(ref index, Words, display.Count);
+                    StartSearchWorkers(ref index, Links, display.Count);
                     if (AppState.StopRequested) {
                         break;
                     }
@@ -729,16 +729,16 @@ namespace App.Keywords {
                 items.Owner = display;
                 items.Count = 0;
                 items.Text = StringTable.EmptyText();
-                SourceList.Invoke(new MethodInvoker(items.CountItems2));
+                SourceList.Invoke(new MethodInvoker(items.CountSourceItems));
                 CrawlStep step = new CrawlStep();
                 step.Owner = items;
                 step.Index = 0;
                 bool stopped = false;
                 while (step.Index < items.Count) {
-                    Words.Clear();
+                    Links.Clear();
                     SourceList.Invoke(new MethodInvoker(step.ReadItemText));
-                    Words.Add(items.Text);
-                    display.Count = Words.Count;
+                    Links.Add(items.Text);
+                    display.Count = Links.Count;
                     index = 0;
                     CurrentUrl = Regex.Match(items.Text, StringTable.HostPattern()).Value;
                     CurrentUrl = Regex.Replace(CurrentUrl, StringTable.HostPrefixPattern(), StringTable.EmptyText());
@@ -750,33 +750,33 @@ namespace App.Keywords {
                     } catch {
                     }
                     for (int depth = 0; depth < RegistrySettings.DefaultLimit; depth++) {
-                        // Words is capped at 200000 entries per source. Once it reaches that size,
+                        // Links is capped at 200000 entries per source. Once it reaches that size,
                         // no further depth passes start.
-                        if (Words.Count >= 200000) {
+                        if (Links.Count >= 200000) {
                             break;
                         }
-                        display.Count = Words.Count;
+                        display.Count = Links.Count;
                         while (index < display.Count) {
-                            if (Words.Count >= 200000 || Words.Count == 0) {
+                            if (Links.Count >= 200000 || Links.Count == 0) {
                                 break;
                             }
-                            StartSearchWorkers(ref index, Words, display.Count);
+                            StartSearchWorkers(ref index, Links, display.Count);
                             if (AppState.StopRequested) {
                                 stopped = true;
                                 break;
                             }
                         }
-                        // An empty Words list ends the depth passes for this source early.
-                        if (stopped || Words.Count == 0) {
+                        // An empty Links list ends the depth passes for this source early.
+                        if (stopped || Links.Count == 0) {
                             break;
                         }
                     }
                     if (stopped) {
                         break;
                     }
-                    display.Count = Words.Count;
+                    display.Count = Links.Count;
                     while (index < display.Count) {
-                        StartSearchWorkers(ref index, Words, display.Count);
+                        StartSearchWorkers(ref index, Links, display.Count);
                     }
                     step.Index++;
                 }
